@@ -364,6 +364,8 @@ namespace ConsoleApplication11
 
             // Update the score
             t.score(ref res);
+            if (win_flag != 0 && i2 % 2 == 1)             // the player who went second won: swap once more so the first chance is swapped
+                chance = 3 - chance;
 
 
 
