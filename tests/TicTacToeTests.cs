@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using ConsoleApplication11;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
