@@ -63,7 +63,7 @@ namespace ConsoleApplication11.Tests
         [InlineData("1 3 2 5 9 7", "Bob")]   // diagonal 3 5 7
         public void EachLineWinsForThePlayerWhoFilledIt(string moves, string winner)
         {
-            string output = Run(string.Join("\n", "Alice", "Bob", moves.Replace(' ', '\n'), "n", ""));
+            string output = Run("Alice", "Bob", moves.Replace(' ', '\n'), "n", "");
 
             Assert.Contains(winner + " WINS !!!!!", output);
             Assert.Contains(winner + " WINS THE MATCH", output);
