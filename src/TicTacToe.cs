@@ -121,7 +121,7 @@ namespace ConsoleApplication11
             Console.Write(" {0}", players[1]);
             t.score(ref res);
            
-            int var;                                      // to take input from player
+            int choice;                                   // to take input from player
             win_flag = 0;
             int i2;
 
@@ -137,7 +137,7 @@ namespace ConsoleApplication11
                 Console.Write("{0}", players[chance - 1]);
                 Console.ForegroundColor = ConsoleColor.Cyan;
                 Console.SetCursorPosition(7, 22); Console.Write("Enter Choice ---> ");
-                while (!int.TryParse(Console.ReadLine(), out var) || var < 1 || var > 9)
+                while (!int.TryParse(Console.ReadLine(), out choice) || choice < 1 || choice > 9)
                 {
                     Console.SetCursorPosition(25, 22); Console.Write("   ");
                     Console.SetCursorPosition(25, 22);
@@ -149,13 +149,13 @@ namespace ConsoleApplication11
 
                 // input process--------- 
 
-                if (matrix[var - 1] == 0)                                                 // want to fill at empty space
+                if (matrix[choice - 1] == 0)                                              // want to fill at empty space
                 {
 
                     if (chance == 1)
-                        matrix[var - 1] = 1;
+                        matrix[choice - 1] = 1;
                     else
-                        matrix[var - 1] = 2;
+                        matrix[choice - 1] = 2;
 
                     t.grid(ref matrix);
                     Console.ForegroundColor = ConsoleColor.Cyan;
@@ -480,11 +480,11 @@ namespace ConsoleApplication11
             Console.Write("_________|_________|_________ ");
         }
 
-        private void check(ref int var)
+        private void check(ref int box)
         {
-            if(var==0)
+            if(box==0)
             { Console.Write(" "); }
-            else if (var == 1)
+            else if (box == 1)
             { Console.Write("X"); }
             else
                 Console.Write("O");
