@@ -33,7 +33,6 @@ namespace ConsoleApplication11
             Console.Write("First Chance is swapped after every game.");
 
 
-           int i1=0 ;
            TicTacToe t = new TicTacToe();
             Console.SetCursorPosition(0, 42);
             Console.ForegroundColor = ConsoleColor.Red;
@@ -50,19 +49,19 @@ namespace ConsoleApplication11
             Console.SetCursorPosition(123, 9);
             t.des1();
             Console.SetCursorPosition(123, 10);
-            t.des2(i1);
+            t.des2(0);
             Console.SetCursorPosition(123, 11);
             t.des3();
             Console.SetCursorPosition(123, 12);
             t.des1();
             Console.SetCursorPosition(123, 13);
-            t.des2(i1 + 3);
+            t.des2(3);
             Console.SetCursorPosition(123, 14);
             t.des3();
             Console.SetCursorPosition(123, 15);
             t.des1();
             Console.SetCursorPosition(123, 16);
-            t.des2(i1 + 6);
+            t.des2(6);
             Console.SetCursorPosition(123, 17);
             t.des1();
 
@@ -123,11 +122,11 @@ namespace ConsoleApplication11
            
             int choice;                                   // to take input from player
             win_flag = 0;
-            int i2;
+            int move;
 
             // start game--------
 
-            for (i2 = 0; i2 < 9; i2++)
+            for (move = 0; move < 9; move++)
             {
 
 
@@ -162,7 +161,7 @@ namespace ConsoleApplication11
                 }
                 else                                                                      // overwrite not allowed and chances is swapped
                 {
-                    i2--;
+                    move--;
 
                     if (chance == 1)
                         chance = 2;
@@ -179,7 +178,7 @@ namespace ConsoleApplication11
                 }
 
                 // win checking logic-----------
-                if (i2 >= 4)
+                if (move >= 4)
                 {
                     if ((matrix[0] == matrix[1]) && (matrix[1] == matrix[2]) && matrix[1] != 0)
                     {
@@ -364,7 +363,7 @@ namespace ConsoleApplication11
 
             // Update the score
             t.score(ref res);
-            if (win_flag != 0 && i2 % 2 == 1)             // the player who went second won: swap once more so the first chance is swapped
+            if (win_flag != 0 && move % 2 == 1)           // the player who went second won: swap once more so the first chance is swapped
                 chance = 3 - chance;
 
 
