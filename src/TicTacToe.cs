@@ -47,33 +47,33 @@ namespace ConsoleApplication11
             }
             Console.ForegroundColor = ConsoleColor.Cyan;
             Console.SetCursorPosition(123, 9);
-            t.des1();
+            t.guideBlankRow();
             Console.SetCursorPosition(123, 10);
-            t.des2(0);
+            t.guideNumberRow(0);
             Console.SetCursorPosition(123, 11);
-            t.des3();
+            t.guideLineRow();
             Console.SetCursorPosition(123, 12);
-            t.des1();
+            t.guideBlankRow();
             Console.SetCursorPosition(123, 13);
-            t.des2(3);
+            t.guideNumberRow(3);
             Console.SetCursorPosition(123, 14);
-            t.des3();
+            t.guideLineRow();
             Console.SetCursorPosition(123, 15);
-            t.des1();
+            t.guideBlankRow();
             Console.SetCursorPosition(123, 16);
-            t.des2(6);
+            t.guideNumberRow(6);
             Console.SetCursorPosition(123, 17);
-            t.des1();
+            t.guideBlankRow();
 
 
         }
 
-       private void des3()
+       private void guideLineRow()
         {
             Console.Write("_____|_____|_____");
         }
 
-        private void des2(int x)
+        private void guideNumberRow(int x)
         {
             Console.Write("  {0}  |", (x + 1));
             Console.Write("  {0}  |", (x + 2));
@@ -81,7 +81,7 @@ namespace ConsoleApplication11
 
         }
 
-       private void des1()
+       private void guideBlankRow()
         {
             Console.Write("     |     | ");
         }
@@ -420,46 +420,46 @@ namespace ConsoleApplication11
          
             TicTacToe t = new TicTacToe();
             Console.SetCursorPosition(48, 20);
-            t.de1();
+            t.gridBlankRow();
             Console.SetCursorPosition(48, 21);
-            t.de1();
+            t.gridBlankRow();
             Console.SetCursorPosition(50, 22);
-            t.de2(ref ar, 0);//1
+            t.gridMarkRow(ref ar, 0);//1
             Console.SetCursorPosition(48, 23);
-            t.de1();
+            t.gridBlankRow();
             Console.SetCursorPosition(50, 24);
-            t.de3();
+            t.gridLineRow();
             Console.SetCursorPosition(48, 25);
-            t.de1();
+            t.gridBlankRow();
             Console.SetCursorPosition(48, 26);
-            t.de1();
+            t.gridBlankRow();
             Console.SetCursorPosition(50, 27);
-            t.de2(ref ar, 3);//4
+            t.gridMarkRow(ref ar, 3);//4
             Console.SetCursorPosition(48, 28);
-            t.de1();
+            t.gridBlankRow();
             Console.SetCursorPosition(50, 29);
-            t.de3();
+            t.gridLineRow();
             Console.SetCursorPosition(48, 30);
-            t.de1();
+            t.gridBlankRow();
             Console.SetCursorPosition(48, 31);
-            t.de1();
+            t.gridBlankRow();
             Console.SetCursorPosition(50, 32);
-            t.de2(ref ar, 6);//7
+            t.gridMarkRow(ref ar, 6);//7
             Console.SetCursorPosition(48, 33);
-            t.de1();
+            t.gridBlankRow();
             Console.SetCursorPosition(48, 34);
-            t.de1();
+            t.gridBlankRow();
 
 
 
         }
 
-        private void de1()
+        private void gridBlankRow()
         {
             Console.Write("           |         |           ");
         }
 
-        public void de2(ref int[] arr,int pos)
+        public void gridMarkRow(ref int[] arr,int pos)
         {
             TicTacToe t = new TicTacToe();
             Console.Write("    ");
@@ -474,7 +474,7 @@ namespace ConsoleApplication11
 
         }
 
-        private void de3()
+        private void gridLineRow()
         {
             Console.Write("_________|_________|_________ ");
         }
